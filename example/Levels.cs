@@ -69,8 +69,12 @@ public static class Levels
 		else if (level < 21) text.AddComponent<Level1plus>();
 
 		new GameObject("Platform").AddComponent<PlatformMover>().climb = 3;
-		new GameObject("PlatformLightOnly").AddComponent<PlatformMoverLightOnly>().climb = 3;
-		new GameObject("PlatformLightOnlyB").AddComponent<PlatformMoverLightOnlyB>().climb = 3;
+		PlatformMoverLightOnly sideways = new GameObject("PlatformLightOnly").AddComponent<PlatformMoverLightOnly>();
+		sideways.mode = 2;
+		sideways.climb = 3;
+		PlatformMoverLightOnlyB ahead = new GameObject("PlatformLightOnlyB").AddComponent<PlatformMoverLightOnlyB>();
+		ahead.mode = 4;
+		ahead.climb = 3;
 		Clips(new GameObject("Sounds").AddComponent<PlaySound>());
 		Clips(new GameObject("Cries").AddComponent<PlayCry>());
 		Sound("Footsteps").gameObject.AddComponent<Footsteps>().beat = Sound("Heartbeat").gameObject;
