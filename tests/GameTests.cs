@@ -97,6 +97,18 @@ public class GameTests
 		Press("o");
 		Wait(1.1f);
 		Assert.Equal(8, Find<IsLightVisible>("Main Camera").gameLevel);
+
+		List<int> chosen = new List<int>();
+		for (int seed = 0; seed < 40; seed++)
+		{
+			Begin(1, ("Level", 4));
+			UnityEngine.Random.seed = seed;
+			Press("o");
+			Wait(1.1f);
+			chosen.Add(Find<IsLightVisible>("Main Camera").gameLevel);
+		}
+		Assert.Equal(new[] { 4, 21 }, chosen.Distinct().OrderBy(level => level));
+		Assert.InRange(chosen.Count(level => level == 21), 1, 10);
 	}
 
 	[Fact]
