@@ -37,6 +37,13 @@ public class GameTests
 	static int Pref(string key) { return PlayerPrefs.GetInt(key); }
 	static bool InMenu { get { return Find<LevelLoader>("Main Camera") != null; } }
 
+	static void AssertBackInMenu(int personality, int level)
+	{
+		Assert.True(InMenu);
+		Assert.Equal(personality, Pref("Personality"));
+		Assert.Equal(level, Pref("Level"));
+	}
+
 	// Each printed line of the given kind, with its game time.
 	List<(float time, string line)> Printed(string pattern)
 	{
@@ -190,9 +197,7 @@ public class GameTests
 		Assert.Equal(0, Pref("LV"));
 		Assert.True(cam.backgroundColor.r > 0.5f);
 		Hold("w", 32);
-		Assert.True(InMenu);
-		Assert.Equal(1, Pref("Personality"));
-		Assert.Equal(4, Pref("Level"));
+		AssertBackInMenu(1, 4);
 	}
 
 	[Fact]
@@ -204,17 +209,13 @@ public class GameTests
 		Assert.Equal(1, Pref("LV"));
 		Assert.True(Find<Camera>("Main Camera").backgroundColor.r < 0.9f);
 		Wait(8);
-		Assert.True(InMenu);
-		Assert.Equal(-1, Pref("Personality"));
-		Assert.Equal(3, Pref("Level"));
+		AssertBackInMenu(-1, 3);
 
 		Begin(3, ("Level", 3));
 		Wait(2);
 		Press("menu");
 		Wait(2.1f);
-		Assert.True(InMenu);
-		Assert.Equal(-1, Pref("Personality"));
-		Assert.Equal(3, Pref("Level"));
+		AssertBackInMenu(-1, 3);
 	}
 
 	[Fact]
@@ -222,17 +223,13 @@ public class GameTests
 	{
 		Begin(21, ("Level", 9));
 		Hold("w", 32);
-		Assert.True(InMenu);
-		Assert.Equal(1, Pref("Personality"));
-		Assert.Equal(9, Pref("Level"));
+		AssertBackInMenu(1, 9);
 
 		Begin(5, ("Level", 5));
 		Wait(2);
 		Hold("a", 2);
 		Wait(8);
-		Assert.True(InMenu);
-		Assert.Equal(-1, Pref("Personality"));
-		Assert.Equal(6, Pref("Level"));
+		AssertBackInMenu(-1, 6);
 	}
 
 	[Fact]
@@ -247,9 +244,7 @@ public class GameTests
 		Wait(3);
 		Assert.Equal(1, Pref("Wander"));
 		Wait(2.1f);
-		Assert.True(InMenu);
-		Assert.Equal(1, Pref("Personality"));
-		Assert.Equal(13, Pref("Level"));
+		AssertBackInMenu(1, 13);
 	}
 
 	[Fact]
