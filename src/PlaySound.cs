@@ -49,9 +49,9 @@ public class PlaySound : MonoBehaviour {
 	/// </summary>
 	public void Awake () {				// find the player at the start of the level
 		player = GameObject.Find("Main Camera").transform;
-		// The int Range gives 0-95, one value for each check below. Adding or removing a clip
+		// The int Range gives 0-96, one value for each check below. Adding or removing a clip
 		// means widening the Range and both tables to match.
-		which = Random.Range(0,96);			//pick a sound at random
+		which = Random.Range(0,97);			//pick a sound at random
 		if(which == 0) 	what=ClipAA;
 		if(which == 1) 	what=ClipAB;
 		if(which == 2)	what=ClipAC;
@@ -148,11 +148,12 @@ public class PlaySound : MonoBehaviour {
 		if(which == 93) what=ClipPD;
 		if(which == 94) what=ClipPE;
 		if(which == 95) what=ClipPF;
+		if(which == 96) what=ClipFF;
 		
 		// Must copy before the second roll overwrites what.
 		whatA = what;				//keep this first sound in a different variable
 		//reuse some of the code as another variable for the second sound
-		which = Random.Range(0,96);			//pick a sound at random
+		which = Random.Range(0,97);			//pick a sound at random
 		// Keep this table identical to the one above so both rolls draw from the same clips.
 		if(which == 0) 	what=ClipAA;
 		if(which == 1) 	what=ClipAB;
@@ -250,6 +251,7 @@ public class PlaySound : MonoBehaviour {
 		if(which == 93) what=ClipPD;
 		if(which == 94) what=ClipPE;
 		if(which == 95) what=ClipPF;
+		if(which == 96) what=ClipFF;
 	}
 		
 	/// <summary>
