@@ -63,8 +63,6 @@ public class IsLightVisible : MonoBehaviour
 	
 	public void Update() 
 	{
-		bool mp = true;
-		
 		dist = Vector3.Distance (origin, transform.position);
 		
 		if(dist < distV && dist > 200 && mode != 1) distV = dist;
@@ -76,20 +74,20 @@ public class IsLightVisible : MonoBehaviour
 		}
 		
 		
-		int mp2 = PlayerPrefs.GetInt("MenuPress");
+		int menuPress = PlayerPrefs.GetInt("MenuPress");
 		
-		if(mp2 == 1) {
+		if(menuPress == 1) {
 			StartCoroutine(EndLevel());
 			begin = 2;
 		}
 		
 		Vector3 forward = lightA.TransformDirection (Vector3.forward);
-		RaycastHit hitt = new RaycastHit();
-		if (Physics.Raycast (lightA.position, forward, out hitt, 1000)) { if(hitt.transform == transform) {
-		if(hitt.distance > 200) {
-		if(rayDis > hitt.distance && rayDis > 205) rayDis = hitt.distance;
+		RaycastHit forwardHit = new RaycastHit();
+		if (Physics.Raycast (lightA.position, forward, out forwardHit, 1000)) { if(forwardHit.transform == transform) {
+		if(forwardHit.distance > 200) {
+		if(rayDis > forwardHit.distance && rayDis > 205) rayDis = forwardHit.distance;
 		if(mode != 1) lightA.Translate (Vector3.forward * 3);
-		} else if(hitt.distance < 1000 && mode != 1) lightA.position = Vector3.Lerp(lightA.position, origin, Time.deltaTime / 10);
+		} else if(forwardHit.distance < 1000 && mode != 1) lightA.position = Vector3.Lerp(lightA.position, origin, Time.deltaTime / 10);
 		}}
 		
 		if(Time.deltaTime > 0.1f) smooth -= 5;
@@ -110,7 +108,7 @@ public class IsLightVisible : MonoBehaviour
 			if (Physics.Raycast (lightA.position, fwd, out hit, rayDis)) { hitter = hit.transform; }
 			else hitter = lightA;
 		
-			if(lightA.renderer.isVisible == mp && hitter == whichHit && distV >= dist - 30)
+			if(lightA.renderer.isVisible && hitter == whichHit && distV >= dist - 30)
 			{
 				PlayerPrefs.SetInt("LV", 0);
 				beginNow = 1;
@@ -168,8 +166,6 @@ public class IsLightVisible : MonoBehaviour
 		}
 		
 		if (Input.GetKeyDown ("p")) PlayerPrefs.SetInt("Level", 0);
-		
-		return;
 	}
 	
 	public IEnumerator EndLevel ()
