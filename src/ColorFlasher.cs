@@ -7,7 +7,7 @@ public class ColorFlasher : UnityEngine.MonoBehaviour
     public int menu;
     public virtual IEnumerator Start()
     {
-        if ((menu == 1))
+        if (menu == 1)
         {
             // Color is a struct, so each channel needs its own read, change and write-back. The
             // result is grey 0.6 with the alpha unchanged.
@@ -28,7 +28,7 @@ public class ColorFlasher : UnityEngine.MonoBehaviour
         }
         // Only 0 destroys here. Any value other than 0 or 1 skips the tint but still runs the
         // second burst.
-        if ((menu == 0))
+        if (menu == 0)
         {
             UnityEngine.Object.Destroy(gameObject);
             yield break;
