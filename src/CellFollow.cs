@@ -6,8 +6,6 @@ using UnityEngine;
 [Serializable]
 public class CellFollow : MonoBehaviour {
 
-    public CellFollow() {}
-
     public Transform cam;
     public Vector3 pos;
 

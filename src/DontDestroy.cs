@@ -4,8 +4,6 @@ using UnityEngine;
 [Serializable]
 public class DontDestroy : MonoBehaviour {
 
-    public DontDestroy() {}
-
     public void Start() {
 		// This applies only to a root object, and children go with it.
 		DontDestroyOnLoad(gameObject);

@@ -7,8 +7,6 @@ public class OuyaShowJavaScript : MonoBehaviour,
     OuyaSDK.IMenuButtonUpListener, OuyaSDK.IMenuAppearingListener,
     OuyaSDK.IPauseListener, OuyaSDK.IResumeListener {
 
-    public OuyaShowJavaScript() { }
-
     /// <summary>
     /// Registering in Awake means the object receives events from its first frame, before any Start
     /// runs.
